@@ -1,0 +1,16 @@
+using UnityEngine;
+
+	public class DisplayOurAd : MonoBehaviour {
+
+
+	void Start () {
+	
+
+	}
+
+	void Update () {
+
+	}
+
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class OnCrash : MonoBehaviour 
+{
+	public string messageTo;
+	public string MessageWhat;
+
+	void Start () 
+	{
+		
+		GameObject.Find (messageTo).SendMessage (MessageWhat);
+	}
+		void Update()
+	{
+	
+	}
+	
+	void OnTriggerEnter(Collider collision)
+	{
+
+			GameObject.Find (messageTo).SendMessage (MessageWhat);
+	}
+	
+}
