@@ -1,10 +1,11 @@
 using UnityEngine;
 
-public class multitouch1 : MonoBehaviour
+public class multitouch : MonoBehaviour
 {
     public GUITexture Gbrake;
     public GUITexture GDrivee;
     public GUITexture Ggear;
+    public static GameObject controls;
     public static bool accelG = false;
     public static bool deAccelG = false;
 	public static bool gearG;
@@ -51,6 +52,10 @@ public class multitouch1 : MonoBehaviour
             steertouch = true;
             print("steer touch" + steertouch);
         }
+    }
+    void Awake()
+    {
+        controls = gameObject;
     }
     void Start()
     {

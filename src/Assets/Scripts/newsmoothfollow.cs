@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class Camb : MonoBehaviour {
+public class newsmoothfollow : MonoBehaviour {
 	
 	private Transform Player1;
 	GameObject intro;
@@ -11,9 +11,16 @@ public class Camb : MonoBehaviour {
 	bool isintro;
 	string selectedtruck;
 	public static float angle = 179;
+	public static bool showbtns;
+	public static int levelNum;
+	public static int roundedRestSeconds;
+	static newsmoothfollow current;
+	float startTime;
+	bool driverview;
 	GameObject playerpos;
 	
 	void Awake(){
+		current = this;
 		playerpos = GameObject.Find ("Playerpos");
 		
 		selectedtruck = selectedBikeData.selectedbike;
@@ -38,13 +45,30 @@ public class Camb : MonoBehaviour {
 	}
 	
 	void Start () {
+		showbtns = false;
+		startTime = Time.time;
 		StartCoroutine(waitforintro());
 	}
 	IEnumerator waitforintro(){
 		isintro = true;
 		yield return new WaitForSeconds(8);
+		if(!isintro) yield break;
 		isintro = false;
 		JControlledCar.camview=1;
+		showbtns = true;
+	}
+	public static void SkipIt(){
+		if(current==null || !current.isintro) return;
+		current.isintro = false;
+		JControlledCar.camview=1;
+		showbtns = true;
+	}
+	void checkCam(){
+		driverview = JControlledCar.camview==2;
+		JControlledCar.camview=1;
+	}
+	void SwitchCamera(){
+		if(driverview) JControlledCar.camview=2;
 	}
 	
 	private float distance = 22f;
@@ -53,6 +77,7 @@ public class Camb : MonoBehaviour {
 	public float rotationDamping = 3.0f;
 	
 	void Update() {	
+		roundedRestSeconds = Mathf.CeilToInt(startTime - Time.time);
 		
 		if(JControlledCar.camview==1)
 		{

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class charExpression2 : MonoBehaviour {
+	public static string anim;
+	public static bool canMove;
+	public static bool canMoveOn;
+	float speed = 2.0f;
+
+	void changeAnim () {
+		if (animation) {
+			animation.Play(anim);
+		}
+	}
+
+	void Update () {
+		if (canMove || canMoveOn) {
+			transform.Translate(Vector3.forward * speed * Time.deltaTime);
+		}
+	}
+}

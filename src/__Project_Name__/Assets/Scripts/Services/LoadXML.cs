@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LoadXML : MonoBehaviour {
+	public static bool ForMobile;
+}

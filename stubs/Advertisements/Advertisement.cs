@@ -1,0 +1,17 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements): Initialize marks it initialized; Show shows nothing and logs.
+namespace UnityEngine.Advertisements
+{
+    public class ShowOptions { }
+
+    public static class Advertisement
+    {
+        public static bool isSupported { get { return true; } }
+        public static bool isInitialized { get; internal set; }
+        public static void Initialize(string appId, bool testMode)
+        {
+            isInitialized = true;
+            Debug.Log("Unity Ads initialized: " + appId);
+        }
+        public static void Show(string zoneId, ShowOptions options) { Debug.Log("Unity Ads: Show " + (zoneId ?? "default zone")); }
+    }
+}

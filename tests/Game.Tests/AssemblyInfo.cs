@@ -1,0 +1,2 @@
+// The engine and the game keep static state: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
