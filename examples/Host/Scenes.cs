@@ -21,6 +21,8 @@ namespace TaxiHost
             Host.Scenes["LEVEL1"] = Level1;
             Host.Scenes["levelcomplete"] = LevelComplete;
             Host.Scenes["levelfail"] = LevelFail;
+            Host.Scenes["Menu"] = MenuScene;
+            Host.Scenes["settingsnew"] = SettingsNew;
             for (int i = 1; i <= 6; i++) Bus("Bus" + i);
         }
 
@@ -101,6 +103,41 @@ namespace TaxiHost
             Obj("BgSounds").AddComponent<BgSounds>().a = Clip("menu music");
             BGOtherH other = Obj("BGOtherH").AddComponent<BGOtherH>();
             other.a = Clip("menu sound");
+            Obj("DisplayOurAd").AddComponent<DisplayOurAd>();
+        }
+
+        // The alternate menu (`menu`): its buttons tween in from off screen.
+        static void MenuScene()
+        {
+            MainCamera();
+            Tex("MenuBg", 0, 0, -1);
+            Tex("Title", 0.35f, 1.2f);
+            Tex("PlayBtn", 1.2f, 0.08f, 2);
+            Tex("SettingsBtn", 1.2f, 0.1f);
+            Tex("store", 1.2f, 0.08f, 1);
+            Tex("rateUs", 0.75f, 1.2f);
+            Tex("lBoard", 0.28f, 1.2f);
+            Tex("Achivements", 0, 1.2f);
+            Tex("Google", 0.09f, 1.2f);
+            Tex("mgames", 1.2f, 0.3f);
+            Tex("box", 0.4f, -0.5f);
+            Obj("menu").AddComponent<menu>().GsignedIn = new Texture2D(2, 2) { name = "signed in" };
+        }
+
+        static void SettingsNew()
+        {
+            MainCamera();
+            Tex("box", 0, 0, -1);
+            Tex("settingmain", 0.3f, 0.4f);
+            Tex("vehicle", 0.25f, 0.2f);
+            Tex("more", 0.705f, 0.21f, 2);
+            Tex("sound", 0.5f, 0.21f, 2);
+            Tex("back", 0.02f, 0.88f, 2);
+            Tex("title", 0.43f, 1.2f);
+            Tex("lBorad", 0.88f, 1.2f);
+            Tex("gplus", -0.1f, -0.5f);
+            Tex("webaddress", 0.64f, -0.5f);
+            Obj("settingsnew").AddComponent<settingsnew>();
         }
 
         static void LoadingScene()
@@ -280,7 +317,7 @@ namespace TaxiHost
                 arrow.AddComponent(new[] { typeof(direction), typeof(direction2), typeof(direction3) }[i - 1]);
                 Prop("arrowmesh" + i, 0, 0).AddComponent<descarrowcolor>().transform.parent = arrow.transform;
             }
-            Obj("charecter1Out").AddComponent<lookingAt>().target1 = GameObject.Find("Playerpos").transform;
+            GameObject.Find("charecter1Out").AddComponent<lookingAt>().target1 = GameObject.Find("Playerpos").transform;
 
             // traffic: buses set off at their triggers, planes always, people walk
             for (int i = 1; i <= 4; i++)

@@ -157,7 +157,11 @@ namespace UnityEngine
         {
             this.url = url;
             if (!url.Contains("://")) url = new Uri(new Uri(AppContext.BaseDirectory), url).AbsoluteUri;  // a path of the player's own data
-            if (url.StartsWith("file://")) fetch = Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath));
+            if (url.StartsWith("file://"))
+            {
+                fetch = Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath));
+                try { fetch.Wait(); } catch (AggregateException) { }  // a local file is there by the next frame
+            }
             else fetch = client.GetByteArrayAsync(url);
         }
         public bool isDone { get { return fetch.IsCompleted; } }

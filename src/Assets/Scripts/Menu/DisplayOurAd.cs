@@ -4,7 +4,7 @@ using UnityEngine;
 
 
 	void Start () {
-	
+		GameConfigs.mee.showOurAd();
 
 	}
 

@@ -74,7 +74,7 @@ public class GameConfigs : MonoBehaviour
         if (!needMenuAd)
         {
             Debug.Log("Loading here");
-            Invoke("loadmenusomedelay", 2f);
+            Invoke("LoadMenu", 2f);
 
         }
 
