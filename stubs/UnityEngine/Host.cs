@@ -29,6 +29,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             objects.Clear(); pendingDestroy.Clear(); invokes.Clear(); delayed.Clear();
             Scenes.Clear(); Prefabs.Clear(); Loaded.Clear(); Log.Clear(); Errors.Clear(); OpenedUrls.Clear(); Played.Clear(); Drawn.Clear();
             PlayerPrefs.prefs.Clear();
