@@ -46,6 +46,7 @@ public class newsmoothfollow : MonoBehaviour {
 	
 	void Start () {
 		showbtns = false;
+		multitouch.controls.SetActive(false);
 		startTime = Time.time;
 		StartCoroutine(waitforintro());
 	}

@@ -48,8 +48,9 @@ public class multi : MonoBehaviour
                     rotating = true;
                 }
             }
-            else if (touch.phase == TouchPhase.Began && rotating)
+            else if (touch.phase == TouchPhase.Moved && rotating)
             {
+                guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
                 Vector2 toVector = guiMouse - pivot;
                 angle = (Mathf.Atan2(toVector.y, toVector.x) - initialMouseAngle) * Mathf.Rad2Deg;
                 print("value of angle" + angle);
