@@ -24,6 +24,8 @@ public class selectedBikeData : MonoBehaviour {
 		  bus3 = GameObject.Find("Bus3");
 		  bus4 = GameObject.Find("Bus4");
 		  bus5 = GameObject.Find("Bus5");
+		  unlockfour = GameObject.Find("unlockfour").guiTexture;
+		  unlockfive = GameObject.Find("unlockfive").guiTexture;
 		SelectCar.clickCount=0;
 		mee = this;
         if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 3)
