@@ -233,7 +233,7 @@ namespace UnityEngine
                 if (near > far) return false;
             }
             distance = near;
-            return true;
+            return near > 0;  // as in Unity, a ray that starts inside a collider does not detect it
         }
     }
 
