@@ -20,7 +20,6 @@ namespace UnityEngine
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
         public Shader shader;
-        public Color color = Color.white;
     }
     public class Font : Object { }
     public class AudioClip : Object { }
@@ -64,7 +63,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public Color backgroundColor;
-        public float fieldOfView = 60;
         public static Camera main
         {
             get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.camera; }
@@ -82,9 +80,9 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1;
+        public float volume = 1;
         public float panLevel = 1;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public void Play()
         {
@@ -95,7 +93,6 @@ namespace UnityEngine
         public void PlayDelayed(float delay) { Host.Delay(this, delay, Play); }
         public void PlayOneShot(AudioClip c, float volumeScale) { Host.Played.Add(c == null ? name : c.name); }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Host.Played.Add(c == null ? "clip" : c.name); }
     }
 
@@ -105,7 +102,6 @@ namespace UnityEngine
         public bool isPlaying { get { return playing != null; } }
         public bool Play() { playing = name; Debug.Log("Animation " + name + " plays"); return true; }
         public bool Play(string clip) { playing = clip; Debug.Log("Animation " + name + " plays " + clip); return true; }
-        public void CrossFade(string clip) { Play(clip); }
         public void Stop() { playing = null; }
     }
     public class Animator : Behaviour { }
@@ -127,12 +123,8 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
     }
     public class BoxCollider : Collider { }
-    public class SphereCollider : Collider { }
-    public class MeshCollider : Collider { }
 
     public struct WheelHit
     {
@@ -153,27 +145,21 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
     public class Rigidbody : Component
     {
         public float mass = 1, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true;
-        public Vector3 velocity, angularVelocity, centerOfMass;
+        public bool isKinematic;
+        public Vector3 velocity, centerOfMass;
         public List<Vector3> forces = new List<Vector3>();
         public void AddForce(Vector3 f) { forces.Add(f); }
-        public void AddForce(Vector3 f, ForceMode mode) { forces.Add(f); }
-        public void AddForce(float x, float y, float z) { forces.Add(new Vector3(x, y, z)); }
         public void AddForceAtPosition(Vector3 f, Vector3 position) { forces.Add(f); }
-        public void AddRelativeForce(Vector3 f) { forces.Add(transform.TransformDirection(f)); }
-        public void AddTorque(Vector3 t) { forces.Add(t); }
         public void AddRelativeTorque(Vector3 t) { forces.Add(t); }
-        public Vector3 GetPointVelocity(Vector3 p) { return velocity; }
     }
 
     public struct ContactPoint
     {
         public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
+        public Collider thisCollider;
     }
     public class Collision
     {
@@ -187,7 +173,7 @@ namespace UnityEngine
         {
             gameObject = other;
             this.relativeVelocity = relativeVelocity;
-            contacts = new[] { new ContactPoint { point = (self.transform.position + other.transform.position) / 2, thisCollider = self.collider, otherCollider = other.collider } };
+            contacts = new[] { new ContactPoint { point = (self.transform.position + other.transform.position) / 2, thisCollider = self.collider } };
         }
     }
 

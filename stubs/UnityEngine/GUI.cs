@@ -2,8 +2,6 @@
 // recorded in Host.Drawn, and a button answers the left button's release inside its rect.
 namespace UnityEngine
 {
-    public class GUIContent { }
-
     public class RectOffset
     {
         public int left, right, top, bottom;
@@ -15,19 +13,12 @@ namespace UnityEngine
         public Texture2D background;
         public Color textColor;
     }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
     public class GUIStyle
     {
-        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-        public RectOffset padding = new RectOffset(), margin = new RectOffset(), border = new RectOffset();
+        public GUIStyleState normal = new GUIStyleState();
+        public RectOffset padding = new RectOffset();
         public int fontSize;
         public Font font;
-        public FontStyle fontStyle;
-        public TextAnchor alignment;
-        public bool wordWrap;
-        public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { normal = other.normal; fontSize = other.fontSize; font = other.font; alignment = other.alignment; }
     }
     public class GUISkin : Object
     {
@@ -54,7 +45,6 @@ namespace UnityEngine
         public static void Label(Rect rect, string text, GUIStyle style) { Record("Label", rect, text); }
         public static void Label(Rect rect, Texture image) { Record("Label", rect, image == null ? "" : image.name); }
         public static void Label(Rect rect, Texture image, GUIStyle style) { Label(rect, image); }
-        public static void Box(Rect rect, string text) { Record("Box", rect, text); }
         public static void DrawTexture(Rect rect, Texture image) { Record("DrawTexture", rect, image == null ? "" : image.name); }
 
         public static bool Button(Rect rect, string text) { return Button(rect, text, null); }
@@ -68,11 +58,6 @@ namespace UnityEngine
         public static bool RepeatButton(Rect rect, Texture image, GUIStyle style)
         {
             Record("RepeatButton", rect, image == null ? "" : image.name);
-            return Input.GetMouseButton(0) && Under(rect);
-        }
-        public static bool RepeatButton(Rect rect, string text)
-        {
-            Record("RepeatButton", rect, text);
             return Input.GetMouseButton(0) && Under(rect);
         }
     }

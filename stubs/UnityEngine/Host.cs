@@ -278,7 +278,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject original, Transform parent, Dictionary<object, object> map)
         {
-            var g = new GameObject(original.name) { tag = original.tag, layer = original.layer, active = original.active };
+            var g = new GameObject(original.name) { tag = original.tag, active = original.active };
             map[original] = g;
             map[original.transform] = g.transform;
             if (parent != null) g.transform.parent = parent;

@@ -82,7 +82,6 @@ namespace UnityEngine
         {
             get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-        public int layer;
 
         public void SetActive(bool value)
         {
@@ -105,14 +104,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
-        public T GetComponentInChildren<T>() where T : class
-        {
-            return Host.Hierarchy(this).Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
-        public T[] GetComponentsInChildren<T>() where T : class
-        {
-            return Host.Hierarchy(this).Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
-        }
 
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
@@ -139,9 +130,7 @@ namespace UnityEngine
             return Host.objects.FirstOrDefault(g => g.name == path[path.Length - 1] && g.activeInHierarchy);
         }
         public static GameObject FindWithTag(string tag) { return Host.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
-        public bool CompareTag(string t) { return tag == t; }
     }
 
     public class Component : Object
@@ -160,11 +149,8 @@ namespace UnityEngine
         public Animation animation { get { return gameObject.animation; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
     }
 
     public class Behaviour : Component
@@ -199,9 +185,6 @@ namespace UnityEngine
         {
             Host.invokes.Add(new Host.Invocation { target = this, method = methodName, at = Time.time + time, repeat = repeatRate });
         }
-        public void CancelInvoke() { Host.invokes.RemoveAll(i => i.target == this); }
-        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.target == this && i.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.Start(this, routine, null); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -215,7 +198,6 @@ namespace UnityEngine
         {
             foreach (Coroutine c in coroutines.Where(c => c.name == methodName)) c.done = true;
         }
-        public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
     }
 
     public class Transform : Component, IEnumerable
@@ -269,17 +251,11 @@ namespace UnityEngine
             Vector3 s = lossyScale, q = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(q.x / s.x, q.y / s.y, q.z / s.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void Translate(Vector3 d) { position += rotation * d; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 d, Space relativeTo) { if (relativeTo == Space.World) position += d; else Translate(d); }
         public void Rotate(Vector3 e) { localRotation = localRotation * Quaternion.Euler(e); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 e, Space relativeTo) { if (relativeTo == Space.World) rotation = Quaternion.Euler(e) * rotation; else Rotate(e); }
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = AngleAxis(angle, axis);
@@ -295,8 +271,6 @@ namespace UnityEngine
         public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 p) { if ((p - position).magnitude > 1e-5f) rotation = Quaternion.LookRotation(p - position); }
     }
-
-    public enum Space { World, Self }
 
     public class Coroutine : YieldInstruction
     {
@@ -318,5 +292,4 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
 }

@@ -30,7 +30,6 @@ namespace UnityEngine
         public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
-        public int tapCount;
     }
 
     public static class Input
@@ -68,9 +67,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) { return now.Contains(k); }
         public static bool GetKeyDown(KeyCode k) { return now.Contains(k) && !before.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return !now.Contains(k) && before.Contains(k); }
-        public static bool GetKey(string name) { return GetKey(Key(name)); }
         public static bool GetKeyDown(string name) { return GetKeyDown(Key(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(Key(name)); }
         public static bool GetMouseButton(int b) { return GetKey(KeyCode.Mouse0 + b); }
         public static bool GetMouseButtonDown(int b) { return GetKeyDown(KeyCode.Mouse0 + b); }
         public static bool GetMouseButtonUp(int b) { return GetKeyUp(KeyCode.Mouse0 + b); }
@@ -99,7 +96,6 @@ namespace UnityEngine
         public static void LoadLevel(string name) { loadedLevelName = name; Host.pendingLevel = name; }
         public static void LoadLevel(int index) { LoadLevel(Host.Scenes.Keys.ElementAt(index)); }
         public static void OpenURL(string url) { Host.OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
-        public static void Quit() { Debug.Log("Quit"); }
     }
 
     public class AsyncOperation { }
@@ -115,9 +111,6 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); }
-        public static void DeleteAll() { prefs.Clear(); }
-        public static void Save() { }
     }
 
     public static class Resources
@@ -145,14 +138,13 @@ namespace UnityEngine
         public static void LogWarning(object message) { Write("Warning: " + message, false); }
         public static void LogError(object message) { Write("Error: " + message, true); }
         public static void LogException(Exception e) { Write(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace, true); }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
     }
 
     public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
         readonly Task<byte[]> fetch;
-        public readonly string url;
+        readonly string url;
         public WWW(string url)
         {
             this.url = url;
