@@ -53,17 +53,12 @@ namespace UnityEngine
             t.rotation = rotation;
             return o;
         }
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
-        }
     }
 
     public class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
         internal bool active = true, keep, asset;
-        internal bool wasActive;
         public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
@@ -103,7 +98,6 @@ namespace UnityEngine
         }
         public T GetComponent<T>() where T : class { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
 
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
@@ -148,7 +142,6 @@ namespace UnityEngine
         public AudioSource audio { get { return gameObject.audio; } }
         public Animation animation { get { return gameObject.animation; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
     }

@@ -56,8 +56,7 @@ public class LevelTests
         Assert.True(Find("driver").activeSelf);
 
         // a passenger gets in: the camera watches from outside, then gives the driver's view back
-        var look = Object.FindObjectOfType<lookingAt>();
-        look.transform.position = new Vector3(23, 0, 10);  // the host puts it on an object at Playerpos itself
+        var look = Find("charecter1Out").GetComponent<lookingAt>();
         Host.Frame();
         Assert.Equal(Vector3.forward, look.transform.forward);
         Host.Trigger(Find("front"), Find("checkfront1"));

@@ -53,10 +53,7 @@ public class newsmoothfollow : MonoBehaviour {
 	IEnumerator waitforintro(){
 		isintro = true;
 		yield return new WaitForSeconds(8);
-		if(!isintro) yield break;
-		isintro = false;
-		JControlledCar.camview=1;
-		showbtns = true;
+		SkipIt();
 	}
 	public static void SkipIt(){
 		if(current==null || !current.isintro) return;
