@@ -265,6 +265,7 @@ public class SavedLevelE : MonoBehaviour {
 	private void SetStuff(int i)
 	{
 		//Get
+		PlayerPrefs.SetFloat("CurbtnScore" + PlayerPrefs.GetString("CurbtnDayText"), PlayerPrefs.GetFloat("AllDaysEarning"));
 		PlayerPrefs.SetString("CurbtnDayText", "Ebtn"+i);
 		PlayerPrefs.SetString("CurbtnScore", "Ebtn"+i+"S");
 		PlayerPrefs.SetFloat("AllDaysEarning", PlayerPrefs.GetFloat("CurbtnScore" + PlayerPrefs.GetString("CurbtnDayText")));
@@ -294,6 +295,7 @@ public class SavedLevelE : MonoBehaviour {
 		int lnameInt = PlayerPrefs.GetInt("CurbtnDay"+ PlayerPrefs.GetString("CurbtnDayText"));
 		if(PlayerPrefs.GetInt("CurbtnDay"+ PlayerPrefs.GetString("CurbtnDayText")) <= 5)
 		{
+			car_selection.LEVELNUMBER = lnameInt;
 			Debug.Log(lnameInt + "LEVELNUMBER before day 5");
 			Loading.levelName = "LEVEL1";
 			Application.LoadLevel("Loading");
@@ -301,6 +303,7 @@ public class SavedLevelE : MonoBehaviour {
 		else
 		{
 			lnameInt = Random.Range(3,5);
+			car_selection.LEVELNUMBER = lnameInt;
 			Debug.Log(lnameInt + "lname in car selection");
 			Loading.levelName = "LEVEL1";
 			

@@ -16,7 +16,7 @@ public class DayTests
         JControlledCar.levelcomplete = JControlledCar.lvlcomplete = false;
         globalVar.passengerCount = globalVar.cashCollected = globalVar.timebonusCollected = globalVar.dollar = 0;
         timerClass.timeStarted = false;
-        frontcheck.isfront = backcheck.isback = "";
+        frontcheck.isfront = "";
         multitouch.accelG = multitouch.deAccelG = false;
         PlayerPrefs.SetString("CurbtnDayText", "Ebtn1");
         PlayerPrefs.SetFloat("AllDaysEarning", 1000);
@@ -56,11 +56,15 @@ public class DayTests
     {
         Host.Reset();
         Scenes.Register();
+        backcheck.isback = "checkback1";
         EnterDay(1);
         Rigidbody taxi = Find("Bus1(Clone)").rigidbody;
         GameObject walker = Find("charecter1Out");
         Vector3 waiting = walker.transform.position;
 
+        Host.Trigger(Find("front"), Find("checkfront1"));
+        Host.Frame();
+        Assert.False(charExpression.canMove);
         Park("checkfrontfinal", "checkbackfinal");
         Assert.Equal(0, globalVar.passengerCount);
         Assert.Null(Find("car_anim").animation.playing);
@@ -256,10 +260,10 @@ public class DayTests
     }
 
     [Theory]
-    [InlineData("retry", "LEVEL1", 1000)]
-    [InlineData("homeBtn", "JMenu", 1150)]
-    [InlineData("moregames", "levelcomplete", 1150)]
-    public void TheDayCompleteButtons(string button, string scene, float earnings)
+    [InlineData("retry", "LEVEL1", 1000, 0)]
+    [InlineData("homeBtn", "JMenu", 1150, 1)]
+    [InlineData("moregames", "levelcomplete", 1150, 1)]
+    public void TheDayCompleteButtons(string button, string scene, float earnings, int passengers)
     {
         Host.Reset();
         Scenes.Register();
@@ -270,6 +274,7 @@ public class DayTests
         Host.Run(1);
         Assert.Equal(scene, Host.Loaded.Last());
         Assert.Equal(earnings, PlayerPrefs.GetFloat("AllDaysEarning"));
+        Assert.Equal(new[] { passengers, passengers }, new[] { globalVar.passengerCount, globalVar.cashCollected });
         Assert.Equal(button == "moregames" ? 1 : 0, Host.OpenedUrls.Count);
         Assert.Empty(Host.Errors);
     }

@@ -144,6 +144,9 @@ public class GarageTests
         PlayerPrefs.SetString("Ebtn3", "DAY\n 3");
         PlayerPrefs.SetInt("CurbtnDayEbtn3", 3);
         PlayerPrefs.SetFloat("CurbtnScoreEbtn3", 700);
+        PlayerPrefs.SetString("CurbtnDayText", "Ebtn1");
+        PlayerPrefs.SetFloat("AllDaysEarning", 650);
+        car_selection.LEVELNUMBER = 1;
 
         Start("savedDays");
         Scenes.Tap("homeBtn");
@@ -159,6 +162,8 @@ public class GarageTests
         Assert.Equal("LEVEL1", Host.Loaded.Last());
         Assert.Equal(3, PlayerPrefs.GetInt("Day"));
         Assert.Equal(700, PlayerPrefs.GetFloat("AllDaysEarning"));
+        Assert.Equal(650, PlayerPrefs.GetFloat("CurbtnScoreEbtn1"));
+        Assert.Equal(3, car_selection.LEVELNUMBER);
         Assert.Empty(Host.Errors);
     }
 

@@ -2,6 +2,10 @@ using UnityEngine;
 
 public class backcheck : MonoBehaviour {
 	public static string isback;
+	void Start () {
+	 isback =string.Empty;
+	}
+
 	void OnTriggerEnter(Collider col) {
 		if(col.gameObject.name=="back")
 		{

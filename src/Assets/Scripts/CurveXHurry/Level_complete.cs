@@ -259,6 +259,7 @@ PlayerPrefs.SetFloat("AllDaysEarning",PlayerPrefs.GetFloat("AllDaysEarning")+glo
 	void retryload()
 	{
 		PlayerPrefs.SetFloat("AllDaysEarning",PlayerPrefs.GetFloat("AllDaysEarning")-globalVar.dayEarningTotal);
+		resetValues();
 		globalVar.dayEarningTotal = 0;
 		newsmoothfollow.showbtns = false;
 		Loading.levelName = "LEVEL1";
