@@ -26,11 +26,11 @@ namespace TaxiHost
             Host.LoadScene("Splash");
             Host.Run(4);
             Scenes.Tap("playBtn");
-            Host.Run(1);
-            Scenes.Tap("continueBtn");
             Host.Run(2);
+            Scenes.Tap("continueBtn");
+            Host.Run(3);
             Scenes.TapButton("NEW \nSLOT");
-            Host.Run(1);
+            Host.Run(2);
             Host.Click(Screen.width / 2, Screen.height / 2);
             Host.Run(1);
             Host.Trigger(GameObject.Find("front"), GameObject.Find("checkfront1"));

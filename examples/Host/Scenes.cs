@@ -85,6 +85,7 @@ namespace TaxiHost
             ImageLoader loader = g.AddComponent<ImageLoader>();
             loader.closeBtn = new GUIStyle();
             loader.closeBtn.normal.background = new Texture2D(2, 2) { name = "close" };
+            Obj("UnityAds").AddComponent<UnityAdsExample>();
             MainCamera();
         }
 
@@ -100,7 +101,9 @@ namespace TaxiHost
             Tex("mgBtn", 1.2f, 0.07f, 1);
             Obj("pose1", 0, 1, -10);
             Obj("pose2", 5, 1, -10);
-            Obj("BgSounds").AddComponent<BgSounds>().a = Clip("menu music");
+            BgSounds music = Obj("BgSounds").AddComponent<BgSounds>();
+            music.a = Clip("menu music");
+            music.vol = 1;
             BGOtherH other = Obj("BGOtherH").AddComponent<BGOtherH>();
             other.a = Clip("menu sound");
             Obj("DisplayOurAd").AddComponent<DisplayOurAd>();
@@ -184,7 +187,6 @@ namespace TaxiHost
         {
             MainCamera();
             Obj("Store").AddComponent<AndroidInApps>();
-            Obj("UnityAds").AddComponent<UnityAdsExample>();
         }
 
         static void SavedDays()
@@ -300,7 +302,7 @@ namespace TaxiHost
             {
                 Obj("passenger" + i + "_parking", 20 * i, 0, 10);
                 Prop("passenger" + i + "_drop", 20 * i, 200).AddComponent<destcolor>();
-                Obj("destinationpoint" + i, 20 * i, 0, 12);
+                if (i == 1) Obj("destinationpoint1", 20, 0, 12);
                 foreach (string n in new[] { "charecter" + i + "Out", "charecter" + i + "_in" })
                 {
                     GameObject c = Obj(n, 20 * i + 3, 0, 10);
@@ -324,6 +326,7 @@ namespace TaxiHost
             {
                 Zone("bus" + i + "trig", -50 * i, 0, 50);
                 wpobstacle bus = Prop("obstaclebus" + i, -50 * i, 80).AddComponent<wpobstacle>();
+                Obj("obstacle", 0, 0, 0, bus.gameObject).AddComponent<BoxCollider>();
                 bus.waypoints = Waypoints("obstaclebus" + i, -50 * i, 60, -50 * i, 20);
                 bus.speed = 10;
             }

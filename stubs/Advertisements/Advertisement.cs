@@ -1,4 +1,5 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): Initialize marks it initialized; Show shows nothing and logs.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): Initialize marks it initialized; Show logs the ad it would show
+// once initialized, and shows nothing before.
 namespace UnityEngine.Advertisements
 {
     public class ShowOptions { }
@@ -12,6 +13,6 @@ namespace UnityEngine.Advertisements
             isInitialized = true;
             Debug.Log("Unity Ads initialized: " + appId);
         }
-        public static void Show(string zoneId, ShowOptions options) { Debug.Log("Unity Ads: Show " + (zoneId ?? "default zone")); }
+        public static void Show(string zoneId, ShowOptions options) { if (isInitialized) Debug.Log("Unity Ads: Show " + (zoneId ?? "default zone")); }
     }
 }

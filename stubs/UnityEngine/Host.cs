@@ -83,13 +83,14 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             Input.BeginFrame();
+            LoadPending();
             foreach (MonoBehaviour b in Live().Where(b => !b.started).ToList())
                 if (b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
                 {
                     b.started = true;
                     Call(b, "Start", null, false);
                 }
-            foreach (MonoBehaviour b in Live().ToList()) if (Runs(b)) Call(b, "FixedUpdate", null, false);
+            if (Time.timeScale > 0) foreach (MonoBehaviour b in Live().ToList()) if (Runs(b)) Call(b, "FixedUpdate", null, false);
             MouseEvents();
             foreach (MonoBehaviour b in Live().ToList()) if (Runs(b)) Call(b, "Update", null, false);
             foreach (Invocation i in invokes.Where(i => i.at <= Time.time).OrderBy(i => i.at).ToList())
@@ -110,12 +111,15 @@ namespace UnityEngine
                 if (o is GameObject) DestroyNow((GameObject)o);
                 else if (o is Component && !o.destroyed) DestroyComponent((Component)o);
             }
-            if (pendingLevel != null)
-            {
-                string level = pendingLevel;
-                pendingLevel = null;
-                LoadScene(level);
-            }
+            LoadPending();
+        }
+
+        static void LoadPending()
+        {
+            if (pendingLevel == null) return;
+            string level = pendingLevel;
+            pendingLevel = null;
+            LoadScene(level);
         }
 
         public static void Run(float seconds)
@@ -268,7 +272,7 @@ namespace UnityEngine
             buildingAsset = wasAsset;
             clone.name = original.name + "(Clone)";
             foreach (var pair in map.ToList())
-                if (pair.Key is Component)
+                if (pair.Key is Component && !(pair.Key is Transform))
                     foreach (FieldInfo f in Fields(pair.Key.GetType())) f.SetValue(pair.Value, CopyValue(f.GetValue(pair.Key), map));
             if (!building)
                 foreach (GameObject g in Hierarchy(clone).Where(g => g.activeInHierarchy).ToList())

@@ -30,7 +30,7 @@ public class DayTests
         PlayerPrefs.SetInt("Day", 2);
         Loading.levelName = "LEVEL1";
         Host.LoadScene("Loading");
-        Host.Run(1);
+        Host.Run(2);
         Host.Click(Screen.width / 2, Screen.height / 2);
     }
 
@@ -85,7 +85,7 @@ public class DayTests
         Assert.Equal(0.5f, taxi.drag);
         Host.Run(1);
         Transform arrow = Find("Arrow").transform;
-        Vector3 next = (Find("destinationpoint2").transform.position - arrow.position).normalized;
+        Vector3 next = (Find("arrow_1").transform.position - arrow.position).normalized;
         Assert.True(Vector3.Distance(next, arrow.forward) < 0.01f);
         Assert.Equal(new[] { "pbox", "arrowtex" }, new[] { Texture("passenger1_drop"), Texture("arrowmesh1") });
         JControlledCar.levelcomplete = true;
@@ -170,7 +170,7 @@ public class DayTests
         Scenes.Register();
         EnterDay(1);
         GameObject taxi = Find("Bus1(Clone)"), backfire = Find("BackFire");
-        GameObject obstacle = Scenes.Zone("obstacle", 0, 0, 4);
+        GameObject obstacle = Find("obstaclebus1").transform.Find("obstacle").gameObject;
         GUITexture bar = Find("damagebar").guiTexture;
         Host.Collide(taxi, obstacle, Vector3.forward);
         Assert.Equal(taxi.transform.position, backfire.transform.position);
@@ -239,7 +239,7 @@ public class DayTests
         Assert.Equal("DAY\n 2", PlayerPrefs.GetString("Ebtn1"));
         Assert.Equal(2, PlayerPrefs.GetInt("isFirstTime"));
         Scenes.Tap("next");
-        Host.Run(0.1f);
+        Host.Run(1.3f);
         Assert.Equal(new[] { "levelcomplete", "Loading", "TruckSelection" }, Host.Loaded.TakeLast(3));
         Assert.Equal("false", PlayerPrefs.GetString("CarNOpen"));
         Assert.Empty(Host.Errors);
@@ -271,7 +271,7 @@ public class DayTests
         Host.Run(2.5f);
         Assert.Equal(1150, PlayerPrefs.GetFloat("AllDaysEarning"));
         Scenes.Tap(button);
-        Host.Run(1);
+        Host.Run(2);
         Assert.Equal(scene, Host.Loaded.Last());
         Assert.Equal(earnings, PlayerPrefs.GetFloat("AllDaysEarning"));
         Assert.Equal(new[] { passengers, passengers }, new[] { globalVar.passengerCount, globalVar.cashCollected });
@@ -296,7 +296,7 @@ public class DayTests
         Assert.Equal(1150, PlayerPrefs.GetFloat("AllDaysEarning"));
         Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
         Scenes.Tap(button);
-        Host.Run(1);
+        Host.Run(2);
         Assert.Equal(scene, Host.Loaded.Last());
         Assert.Equal(earnings, PlayerPrefs.GetFloat("AllDaysEarning"));
         Assert.Equal(passengers, globalVar.passengerCount);

@@ -30,6 +30,7 @@ public class GarageTests
         Assert.Equal(new[] { 0, 0, 0 }, new[] { globalVar.dollarValue, globalVar.bonusValue, globalVar.dayEarningTotal });
         Assert.Equal("$ 2000", GameObject.Find("moneyTxt").guiText.text);
         Assert.True(Shown(1));
+        GUITexture equiped1 = GameObject.Find("equiped1").guiTexture;
         int sounds = Host.Played.Count(p => p == "select");
 
         Scenes.Tap("left_arrow");
@@ -62,6 +63,8 @@ public class GarageTests
         Scenes.Tap("right_arrow");
         Scenes.Tap("equip2");
         Assert.Equal("Bus2", selectedBikeData.selectedbike);
+        Host.Frame();
+        Assert.Equal(new[] { false, true }, new[] { equiped1.enabled, GameObject.Find("equiped2").guiTexture.enabled });
         Assert.Empty(Host.Errors);
     }
 
@@ -82,7 +85,7 @@ public class GarageTests
         PlayerPrefs.SetString("CarNOpen", "True");
         Start("TruckSelection");
         Scenes.Tap("continueBtn");
-        Host.Run(1);
+        Host.Run(2);
         Assert.Equal(new[] { "Loading", "savedDays" }, Host.Loaded.Skip(Host.Loaded.Count - 2));
 
         PlayerPrefs.SetString("CarNOpen", "false");
@@ -90,14 +93,14 @@ public class GarageTests
         PlayerPrefs.SetInt("CurbtnDayEbtn2", 5);
         Start("TruckSelection");
         Scenes.Tap("continueBtn");
-        Host.Run(1);
+        Host.Run(2);
         Assert.Equal(new[] { "Loading", "LEVEL1" }, Host.Loaded.Skip(Host.Loaded.Count - 2));
         Assert.Equal(5, car_selection.LEVELNUMBER);
 
         PlayerPrefs.SetInt("CurbtnDayEbtn2", 6);
         Start("TruckSelection");
         Scenes.Tap("continueBtn");
-        Host.Run(1);
+        Host.Run(2);
         Assert.Equal("LEVEL1", Host.Loaded.Last());
         Assert.InRange(car_selection.LEVELNUMBER, 3, 4);
         Assert.Equal(car_selection.LEVELNUMBER, newsmoothfollow.levelNum);
@@ -126,7 +129,7 @@ public class GarageTests
         Assert.Equal(new[] { 45f, 288, 535, 781, 1024 }, slots.Select(s => (float)System.Math.Round(s.rect.x)));
 
         Scenes.TapButton("NEW \nSLOT");
-        Host.Run(0.5f);
+        Host.Run(1.5f);
         Assert.Equal(new[] { "savedDays", "Loading", "LEVEL1" }, Host.Loaded);
         Assert.Equal(1, PlayerPrefs.GetInt("CurbtnDayEbtn1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Day"));
@@ -158,7 +161,7 @@ public class GarageTests
         Start("savedDays");
         Host.Run(1.3f);
         Scenes.TapButton("DAY\n 3");
-        Host.Run(0.5f);
+        Host.Run(1.5f);
         Assert.Equal("LEVEL1", Host.Loaded.Last());
         Assert.Equal(3, PlayerPrefs.GetInt("Day"));
         Assert.Equal(700, PlayerPrefs.GetFloat("AllDaysEarning"));
@@ -187,9 +190,6 @@ public class GarageTests
 
         GoogleIABManager.purchaseFailed("user cancelled", 1);
         Assert.Equal(2, Host.Log.Count(l => l.StartsWith("queryInventorySucceededEvent")));
-
-        Start("Store");
-        Assert.Equal(1, Host.Log.Count(l => l.StartsWith("Unity Ads initialized")));
         Assert.Empty(Host.Errors);
     }
 }

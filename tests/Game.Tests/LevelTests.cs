@@ -20,7 +20,7 @@ public class LevelTests
         PlayerPrefs.SetInt("CurbtnDayEbtn1", day);
         Loading.levelName = "LEVEL1";
         Host.LoadScene("Loading");
-        Host.Run(0.1f);
+        Host.Run(1.3f);
         return GameObject.Find((bus ?? "Bus1") + "(Clone)");
     }
 
@@ -285,8 +285,12 @@ public class LevelTests
 
         string clock = Find("_timer").guiText.text;
         Assert.NotEqual("03:30", clock);
-        Scenes.Tap("pause");
+        Vector2 drive = Find("Drive").guiTexture.GetScreenRect().center;
+        Host.Touch(0, TouchPhase.Stationary, drive); Host.Frame();
+        Host.Touch(0, TouchPhase.Stationary, drive);
+        Scenes.Tap("pause");  // with a finger on Drive
         clock = Find("_timer").guiText.text;
+        float left = globalVar.curFuel;
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, AudioListener.volume);
         Assert.True(Find("pausescreen").activeSelf);
@@ -294,7 +298,19 @@ public class LevelTests
         Assert.Null(Find("fuelBarr"));
         Host.Run(3);
         Assert.Equal(clock, Find("_timer").guiText.text);
+        Assert.Equal(left, globalVar.curFuel);
+        Assert.Equal(0, Wheel("wheelRL").motorTorque);
         Assert.DoesNotContain("camera", Host.Texts());
+
+        Scenes.Tap("pausescreen");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
+        Assert.Null(Find("pausescreen"));
+        Assert.NotNull(Find("controls"));
+        Assert.NotNull(Find("fuelBarr"));
+        Assert.Contains("camera", Host.Texts());
+        Host.Run(1);
+        Assert.NotEqual(clock, Find("_timer").guiText.text);
         Assert.Empty(Host.Errors);
     }
 

@@ -163,7 +163,7 @@ public class MenuTests
         Scenes.Tap("mgBtn");
         Assert.Equal(new[] { StorePage }, Host.OpenedUrls);
         Scenes.Tap("playBtn");
-        Host.Run(0.7f);
+        Host.Run(1.9f);
         Assert.Equal(new[] { "Splash", "JMenu", "Loading", "TruckSelection" }, Host.Loaded);
         Assert.Equal("True", PlayerPrefs.GetString("CarNOpen"));
         Host.Run(0.1f);
@@ -183,6 +183,7 @@ public class MenuTests
 
         StartGame();
         AudioSource music = GameObject.Find("BgSounds").audio;
+        Assert.Equal(1, music.volume);
         Assert.Contains("menu sound", Host.Played);
         Host.LoadScene("JMenu");
         Host.Run(0.5f);
@@ -201,29 +202,33 @@ public class MenuTests
     }
 
     [Fact]
-    public void TheLoadingScreenLoadsTheLevelAndItsTextGrowsADotEachHalfSecond()
+    public void PlayShowsTheLoadingScreenItsLogoAndFirstDotBeforeTheGarageLoads()
     {
         Host.Reset();
         Scenes.Register();
-        Loading.levelName = "Store";
-        Host.LoadScene("Loading");
-        Host.Frame();
-        Assert.Equal(new[] { "Loading", "Store" }, Host.Loaded);
-
-        // the loading screen held while a level loads: its Loading script waits
-        Host.Scenes["Held"] = () => { Host.Scenes["Loading"](); GameObject.Find("Loading").SetActive(false); };
-        Host.LoadScene("Held");
+        JMenu.bgPlaying = false;
+        PlayerPrefs.SetInt("NoAdsBuy", 1);
+        StartGame();
+        Host.Run(2.5f);
+        Scenes.Tap("playBtn");
+        Host.Run(0.64f);
+        Assert.Equal("Loading", Host.Loaded.Last());
         TextMesh text = GameObject.Find("loadingText").GetComponent<TextMesh>();
+        GUITexture logo = GameObject.Find("timuzlogo").guiTexture;
+        float alpha = logo.color.a;
         Assert.Equal("Loading.", text.text);
+        Assert.Equal(0, alpha);
         Host.Run(0.3f);
         Assert.Equal(Color.white, Camera.main.backgroundColor);
         Assert.Equal(Color.black, text.color);
-        Host.Run(0.8f);
+        Assert.InRange(logo.color.a, 0.01f, 0.49f);
+        Host.Run(0.5f);
+        Assert.Equal(0.5f, logo.color.a, 3);
+        Host.Run(0.2f);
         Assert.Equal("Loading..", text.text);
-        Host.Run(0.5f);
-        Assert.Equal("Loading...", text.text);
-        Host.Run(0.5f);
-        Assert.Equal("Loading.", text.text);
+        Assert.Equal("Loading", Host.Loaded.Last());
+        Host.Run(0.2f);
+        Assert.Equal("TruckSelection", Host.Loaded.Last());
         Assert.Empty(Host.Errors);
     }
 
@@ -245,6 +250,7 @@ public class MenuTests
             Assert.Equal(0.57f, GameObject.Find("store").transform.position.x, 3);
             Scenes.Tap(button);
         }
+        Host.Run(1.3f);
         Assert.Equal(new[] { "Menu", "settingsnew", "Menu", "Store", "Menu", "Loading", "TruckSelection" }, Host.Loaded);
         Assert.Empty(Host.Errors);
     }

@@ -132,7 +132,11 @@ public class PropTests
         Tap("pause");
         Assert.True(pauseScreen.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        car.rigidbody.velocity = new Vector3(0, 0, 5);
+        Host.Frame();
+        Assert.Equal(new Vector3(0, 0, 5), car.rigidbody.velocity);  // paused: no pedal stops nothing
 
+        Time.timeScale = 1;
         Host.Collide(car.gameObject, GameObject.Find("Destination"), Vector3.zero);
         Host.Frame();
         Assert.Equal("levelcomplete", Host.Loaded.Last());
@@ -141,6 +145,7 @@ public class PropTests
         Host.Collide(T("car").gameObject, GameObject.Find("obstacle"), Vector3.zero);
         Host.Frame();
         Assert.Equal(new[] { "LEVEL1", "levelcomplete", "LEVEL1", "levelfail" }, Host.Loaded);
+        Assert.Empty(Host.Errors);
     }
 
     [Fact]
@@ -273,6 +278,7 @@ public class PropTests
         Assert.Equal(0.5f, crate.transform.position.y);
         Host.Collide(GameObject.Find("wall"), truck, Vector3.zero);
         Host.Collide(GameObject.Find("sparks"), truck, Vector3.zero);
+        Host.Collide(GameObject.Find("sparks"), GameObject.Find("wall"), Vector3.zero);
         Assert.Equal(new[] { "spark hittruck", "sparkfront", "spark hittruck", "sparkback" }, Host.Log.Where(l => l.StartsWith("spark")));
         Host.Collide(GameObject.Find("collector"), truck, Vector3.zero);
         Host.Collide(GameObject.Find("collector"), GameObject.Find("prop_powerCube"), Vector3.zero);

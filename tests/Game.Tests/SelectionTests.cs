@@ -76,6 +76,7 @@ public class SelectionTests
         Host.Run(0.1f);
         Assert.Equal(new[] { "LEVELSELECTION" }, Host.Loaded);
         Host.Click(240, 360);  // Level2
+        Host.Run(1.3f);
         Assert.Equal(new[] { "LEVELSELECTION", "Loading", "LEVEL2" }, Host.Loaded);
         Assert.Empty(Host.Errors);
     }
@@ -98,6 +99,7 @@ public class SelectionTests
         Assert.Null(selectedBikeData.selectedbike);
         Assert.Equal(new[] { "busSelection" }, Host.Loaded);
         Host.Click(800, 300);  // bus4
+        Host.Run(1.3f);
         Assert.Equal("Bus4", selectedBikeData.selectedbike);
         Assert.Equal(new[] { "busSelection", "Loading", "LEVELSELECTION" }, Host.Loaded);
         Assert.Empty(Host.Errors);
@@ -120,21 +122,23 @@ public class SelectionTests
         Assert.Null(GameObject.Find("truck3"));
         Scenes.Tap("f2");
         Host.Click(640, 200);
+        Host.Run(1.3f);
         Assert.Equal("flight3", flightselection.selectedflight);
         Assert.Equal(new[] { "flightselection", "Loading", "world1" }, Host.Loaded);
         Assert.Empty(Host.Errors);
     }
 
     [Fact]
-    public void LevelsMenuLoadsLevel1AndKeepsTheOthersLocked()
+    public void LevelsMenuLoadsTheUnlockedLevelsAndKeepsTheOthersLocked()
     {
         Host.Reset();
+        PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
         Open("levels", () => Scenes.Obj("levels").AddComponent<levels>());
 
-        for (int i = 2; i <= 10; i++) Scenes.TapButton("LEVEL " + i);
+        for (int i = 4; i <= 10; i++) Scenes.TapButton("LEVEL " + i);
         Assert.Equal(new[] { "levels" }, Host.Loaded);
-        Scenes.TapButton("LEVEL 1");
-        Assert.Equal(new[] { "levels", "LEVEL1" }, Host.Loaded);
+        Scenes.TapButton("LEVEL 3");
+        Assert.Equal(new[] { "levels", "LEVEL3" }, Host.Loaded);
     }
 
     [Fact]
@@ -177,13 +181,16 @@ public class SelectionTests
         Scenes.Tap("completetext");
         Assert.Equal(new[] { "market://details?id=com.calvivia.bussimulator3d" }, Host.OpenedUrls);
         Scenes.Tap("retry");
+        Host.Run(1.3f);
         Assert.Equal(new[] { "starComplete", "Loading", "LEVEL3" }, Host.Loaded);
         Open("starComplete", ResultScreen<Levelcomplete>());
         Scenes.Tap("home");
         Assert.Equal("Menu", Host.Loaded.Last());
         Open("starComplete", ResultScreen<Levelcomplete>());
         Scenes.Tap("nextlevel");
+        Host.Run(1.3f);
         Host.Click(200, 300);  // bus1, on the bus selection
+        Host.Run(1.3f);
         Assert.Equal(new[] { "Loading", "TruckSelection", "LEVEL4" }, Host.Loaded.Skip(Host.Loaded.Count - 3));
         Assert.False(selectedBikeData.cameFromLevelCompeter);
         Assert.Empty(Host.Errors);
@@ -205,7 +212,7 @@ public class SelectionTests
     }
 
     [Fact]
-    public void LevelFailRetriesOrGoesHomeAndGameWinGoesHome()
+    public void LevelFailRetriesOrGoesHomeAndGameWinScoresUnlocksAndGoesHome()
     {
         Host.Reset();
         Scenes.Register();
@@ -214,12 +221,17 @@ public class SelectionTests
         gameWin.unlocklevel = 0;
         Open("starFail", ResultScreen<levelfail>());
         Scenes.Tap("retry");
+        Host.Run(1.3f);
         Assert.Equal(new[] { "starFail", "Loading", "LEVEL2" }, Host.Loaded);
         Open("starFail", ResultScreen<levelfail>());
         Scenes.Tap("home");
         Assert.Equal("Menu", Host.Loaded.Last());
 
+        JControlledCar.timeseconds = 100;
         Open("gameWin", ResultScreen<gameWin>());
+        Assert.Equal(200, PlayerPrefs.GetInt(gameEnum.Score));
+        Assert.Equal(3, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+        Assert.Equal(0.58f, GameObject.Find("2star").transform.position.y, 3);
         Scenes.Tap("home");
         Assert.Equal(new[] { "gameWin", "Menu" }, Host.Loaded.Skip(Host.Loaded.Count - 2));
         Assert.Empty(Host.Errors);

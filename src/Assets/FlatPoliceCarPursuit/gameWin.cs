@@ -69,6 +69,10 @@ public class gameWin : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		nextlevel=JControlledCar.currentlevel;
+		unlocklevel=nextlevel;
+		unlocklevel++;
+		showRating ();
 		PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + levelscore);
 		
 		if (unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))

@@ -785,6 +785,14 @@ public class JControlledCar : JCar
             }
             newsmoothfollow.showbtns = false;
         }
+        else if (pausebg.gameObject.activeInHierarchy && Input.GetMouseButtonDown(0))
+        {
+            fuelProgress.fuelBar.gameObject.SetActive(true);
+            pausebg.gameObject.SetActive(false);
+            Time.timeScale = 1;
+            AudioListener.volume = 1f;
+            newsmoothfollow.showbtns = true;
+        }
 
         if (skip.GetScreenRect().Contains(position) && skip.gameObject.activeInHierarchy)
         {

@@ -330,7 +330,7 @@ public class car_selection : MonoBehaviour
     void Update()
     {
 
-        if (PlayerPrefs.GetString("carBuy1") == "true")
+        if (car1B)
         {
             if (selectedBikeData.selectedbike == "Bus1")
             {

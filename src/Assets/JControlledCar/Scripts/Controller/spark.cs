@@ -22,8 +22,8 @@ public class spark : MonoBehaviour {
 			if(col.gameObject.name == "truck")
 			{
 				print ("spark hit"+col.gameObject.name);
+				print ("spark"+ col.gameObject.transform.GetChild(i).name);
 			}
-			print ("spark"+ col.gameObject.transform.GetChild(i).name);
 	}
 }
 }

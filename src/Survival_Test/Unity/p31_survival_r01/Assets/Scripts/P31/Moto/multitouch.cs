@@ -57,6 +57,11 @@ public class multitouch : MonoBehaviour
     {
         controls = gameObject;
     }
+    void OnDisable()
+    {
+        accelG = false;
+        deAccelG = false;
+    }
     void Start()
     {
         gearG = false;
