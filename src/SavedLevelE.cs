@@ -227,6 +227,10 @@ public class SavedLevelE : MonoBehaviour {
 		{
 			SetStuff(14);
 		}
+		if(GUI.Button(S15btn.rect, PlayerPrefs.GetString("Ebtn15") ))
+		{
+			SetStuff(15);
+		}
 	}
 	void St()
 	{

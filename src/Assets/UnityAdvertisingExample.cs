@@ -17,7 +17,11 @@ public class UnityAdsExample : MonoBehaviour
 
     {
         var platformId = string.Empty;
+#if UNITY_IPHONE
+		platformId = iosGameId;
+#else
 		platformId = androidGameId;
+#endif
 
         if (Advertisement.isSupported && !Advertisement.isInitialized)
         {

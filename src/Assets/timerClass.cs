@@ -74,7 +74,7 @@ public static bool	timerstop;
 	
 	void decreaseTimeRemaining()
 	{
-		if(timeRemaining>=0)
+		if(timeRemaining>0 || minuteRemaining>0)
 		{
 				timeRemaining--;
 		}

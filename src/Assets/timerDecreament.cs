@@ -11,7 +11,7 @@ public class timerDecreament : MonoBehaviour {
 	void Update () 
 	{
 		 
-        timeLeft -= Time.deltaTime;
-        guiText.text =""+"0"+timeLeft+":"+timeLeft;
+        timeLeft = Mathf.Max(timeLeft - Time.deltaTime, 0);
+        guiText.text =""+"0"+(int)(timeLeft/60)+":"+((int)(timeLeft%60)).ToString("00");
 	}
 }

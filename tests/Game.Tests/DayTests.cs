@@ -294,7 +294,7 @@ public class DayTests
         Assert.Equal(2, PlayerPrefs.GetInt("isFirstTime"));
         Assert.Equal(new[] { "$ 100", "$ 50", "$ 0", "$ 150", "$ 1150" }, Host.Texts().Where(t => t.StartsWith("$")));
         Assert.Equal(1150, PlayerPrefs.GetFloat("AllDaysEarning"));
-        Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+        Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
         Scenes.Tap(button);
         Host.Run(2);
         Assert.Equal(scene, Host.Loaded.Last());

@@ -167,6 +167,18 @@ public class GarageTests
         Assert.Equal(700, PlayerPrefs.GetFloat("AllDaysEarning"));
         Assert.Equal(650, PlayerPrefs.GetFloat("CurbtnScoreEbtn1"));
         Assert.Equal(3, car_selection.LEVELNUMBER);
+
+        // with the slots added, the fifteenth is drawn too and continues its own day
+        PlayerPrefs.SetString("AddedE", "True");
+        PlayerPrefs.SetString("Ebtn15", "DAY\n 4");
+        PlayerPrefs.SetInt("CurbtnDayEbtn15", 4);
+        Start("savedDays");
+        Host.Run(1.3f);
+        Assert.Equal(15, Host.Drawn.Count(d => d.kind == "Button"));
+        Scenes.TapButton("DAY\n 4");
+        Host.Run(1.5f);
+        Assert.Equal("LEVEL1", Host.Loaded.Last());
+        Assert.Equal(4, PlayerPrefs.GetInt("Day"));
         Assert.Empty(Host.Errors);
     }
 

@@ -245,6 +245,14 @@ public class LevelTests
         Assert.Equal("03:00", Find("_timer").guiText.text);
         Host.Run(2);
         Assert.Equal("02:58", Find("_timer").guiText.text);
+
+        // the game's first level scene other than LEVEL1, on a later day: it has no pop-up to hide
+        JControlledCar.HelpPop = null;
+        Host.Scenes["LEVEL2"] = Host.Scenes["LEVEL1"];
+        PlayerPrefs.SetInt("CurbtnDayEbtn1", 2);
+        Host.LoadScene("LEVEL2");
+        Host.Run(1);
+        Assert.Equal(2, JControlledCar.currentlevel);
         Assert.Empty(Host.Errors);
     }
 

@@ -135,6 +135,8 @@ public class MenuTests
         StartGame(new Uri(Path.Combine(dir, "none.xml")).AbsoluteUri);
         Assert.Contains(Host.Log, l => l.StartsWith("Unity XMl S3 ERROR111: "));
         Assert.Equal(new[] { "Splash", "JMenu" }, Host.Loaded);
+        Assert.Null(MenuAd());
+        Assert.Empty(Host.Errors);
     }
 
     [Fact]
@@ -237,7 +239,7 @@ public class MenuTests
     {
         Host.Reset();
         Scenes.Register();
-        GSConfig.isSignG = false;
+        GSConfig.isSignG = true;
         selectedBikeData.selectedbike = null;
         car_selection.LEVELNUMBER = 0;
 
@@ -245,6 +247,7 @@ public class MenuTests
         {
             Host.LoadScene("Menu");
             Host.Run(4.1f);
+            Assert.Equal("signed in", GameObject.Find("Google").guiTexture.texture.name);
             Assert.Equal(0.7f, GameObject.Find("PlayBtn").transform.position.x, 3);
             Assert.Equal(0.86f, GameObject.Find("SettingsBtn").transform.position.x, 3);
             Assert.Equal(0.57f, GameObject.Find("store").transform.position.x, 3);

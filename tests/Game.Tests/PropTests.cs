@@ -248,8 +248,11 @@ public class PropTests
             for (int i = 1; i <= 4; i++) Obj("w" + i, 0, 0, 4 * (i - 1));
             Obj("plane").AddComponent<waypoints>().waypoints1 = new Transform[4];
             Obj("clock").AddComponent<GUIText>().gameObject.AddComponent<timerDecreament>();
+            Obj("publicScript").AddComponent<timerClass>()._txt = Obj("timer").AddComponent<GUIText>();
         };
         Host.LoadScene("Props");
+        timerClass.minuteRemaining = 0;
+        timerClass.timeRemaining = 2;
         GameObject truck = GameObject.Find("truck"), crate = GameObject.Find("crate");
         Func<string> animation = () => GameObject.Find("passenger").animation.playing;
         Func<string> light = () => GameObject.Find("backlight").renderer.material.mainTexture.name;
@@ -258,8 +261,8 @@ public class PropTests
         Assert.Equal(10, T("fan").eulerAngles.y, 2);
         Assert.Equal(0.6, T("confetti").eulerAngles.y, 2);
         Assert.Equal(5, T("arrow").eulerAngles.y, 2);
-        Assert.Equal("029.98:29.98", GameObject.Find("clock").guiText.text);
-        Assert.Equal("idle", animation());  // OnCrash's message at start
+        Assert.Equal("00:29", GameObject.Find("clock").guiText.text);
+        Assert.Null(animation());  // no crash, no message
         Assert.Equal("colors/451", light());
         JControlledCar.levelcomplete = true;  // the fan speeds up; the plane lands 10 s on
         multitouch.deAccelG = true;
@@ -309,6 +312,10 @@ public class PropTests
         Host.Run(1);
         Near(new Vector3(0, 0, 12), T("plane").position);
         Assert.True(waypoints.islanded);
+        Assert.Equal("00:00", GameObject.Find("timer").guiText.text);  // both clocks stop at zero
+        Host.Run(20);
+        Assert.Equal("00:00", GameObject.Find("clock").guiText.text);
+        Assert.Equal(0, timerClass.minuteRemaining);
         Assert.Empty(Host.Errors);
     }
 

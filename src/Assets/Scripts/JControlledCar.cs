@@ -266,7 +266,7 @@ public class JControlledCar : JCar
         charExpression3.canMoveOn = false;
         globalVar.pickUp1 = globalVar.drop1 = globalVar.pickUp2 = globalVar.drop2 = globalVar.pickUp3 = globalVar.drop3 = true;
 
-        if (PlayerPrefs.GetInt("CurbtnDay" + PlayerPrefs.GetString("CurbtnDayText")) != 1)
+        if (HelpPop && PlayerPrefs.GetInt("CurbtnDay" + PlayerPrefs.GetString("CurbtnDayText")) != 1)
         {
             HelpPop.SetActive(false);
         }
@@ -543,7 +543,7 @@ public class JControlledCar : JCar
 
             
         }
-        if (damagecount <= 0 || globalVar.curFuel <= 0 || (timerClass.timeRemaining <= 0 && timerClass.minuteRemaining <= 0))
+        if (!timerClass.timerstop && (damagecount <= 0 || globalVar.curFuel <= 0 || (timerClass.timeRemaining <= 0 && timerClass.minuteRemaining <= 0)))
         {
              timerClass.timerstop = true;
              camview = 1;

@@ -8,7 +8,6 @@ public class OnCrash : MonoBehaviour
 	void Start () 
 	{
 		
-		GameObject.Find (messageTo).SendMessage (MessageWhat);
 	}
 		void Update()
 	{

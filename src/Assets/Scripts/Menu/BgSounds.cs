@@ -29,7 +29,7 @@ public class BgSounds : MonoBehaviour
 	}
 		void Start()
 	{
-		checkSound();
+		StartCoroutine(checkSound());
 		
 	}
 	

@@ -82,7 +82,7 @@ public class GameConfigs : MonoBehaviour
     public void showOurAd()
     {
 
-        if (Application.internetReachability != NetworkReachability.NotReachable)
+        if (Application.internetReachability != NetworkReachability.NotReachable && MenuAdValue != null)
             if (PlayerPrefs.GetInt("NoAdsBuy") != 1)
             {
 

@@ -99,7 +99,8 @@ public class menu : MonoBehaviour
 		if (GSConfig.isSignG)
 		{
 			google.guiTexture.texture = GsignedIn;
-			notSignedIn.guiTexture.texture = GsignedIn;	
+			if (notSignedIn && notSignedIn.guiTexture)
+				notSignedIn.guiTexture.texture = GsignedIn;	
 			achivements.gameObject.SetActive(true);
 			lBoard.gameObject.SetActive(true);
 		}

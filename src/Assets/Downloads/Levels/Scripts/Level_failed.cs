@@ -114,7 +114,6 @@ public class Level_failed : MonoBehaviour
 
 				nextlevel = JControlledCar.currentlevel;
 				unlocklevel = nextlevel;
-				unlocklevel ++;
 
 				if ( unlocklevel > PlayerPrefs.GetInt (gameEnum.LevelsUnlocked ))
 				{

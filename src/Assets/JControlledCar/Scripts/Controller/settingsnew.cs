@@ -102,7 +102,7 @@ public class settingsnew : MonoBehaviour {
 	
 	void Update () {
 		
-		if(Input.GetMouseButton(0))
+		if(Input.GetMouseButtonDown(0))
 		{
 			MovementControl(Input.mousePosition);
 		}

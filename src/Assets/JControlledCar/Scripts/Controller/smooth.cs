@@ -112,7 +112,7 @@ public class smooth : MonoBehaviour {
 		displaySeconds = (System.Math.Abs(roundedRestSeconds % 60));
 		displayMinutes = (System.Math.Abs(roundedRestSeconds / 60));
 		text = String.Format("{0:00}:{1:00}",displayMinutes,displaySeconds);
-		GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100, 50), text);
+		GUI.Label(new Rect(Screen.width / 2 - 100, Screen.height / 20, 100, 50), text, style);
 	}
 	
 	public static void ResetTimer(){
