@@ -193,13 +193,14 @@ public class LevelTests
             Scenes.Obj("wheel", 300, 300).AddComponent<steering>();
             GUITexture pad = Scenes.Tex("pad", 0, 0);
             pad.pixelInset = new Rect(0, 0, 400, 720);
-            pad.gameObject.AddComponent<multi>();
+            pad.gameObject.AddComponent<multi>().texture = new Texture2D(2, 2) { name = "multi wheel" };
             Scenes.Zone("Drive", 100, -200, 10);
             Scenes.Zone("brake", 200, -200, 10);
             Scenes.Zone("Gear", 300, -200, 10);
         };
         Host.LoadScene("touch controls");
         Host.Frame();
+        Assert.Single(Host.Drawn, d => d.text == "multi wheel");  // drawn with no finger down
 
         // a swipe down on the knob
         Host.MoveMouse(700, 420); Host.Hold(KeyCode.Mouse0); Host.Frame();
@@ -219,6 +220,17 @@ public class LevelTests
         Assert.Equal(45, multi.angle, 1);
         Host.Touch(0, TouchPhase.Ended, new Vector2(0, 620)); Host.Frame();
         Assert.Equal(0.1f, multi.angle);
+        // the same with a second finger while the first rests elsewhere, slides and lifts
+        Host.Touch(0, TouchPhase.Stationary, new Vector2(900, 160));
+        Host.Touch(1, TouchPhase.Began, new Vector2(100, 620)); Host.Frame();
+        Assert.Single(Host.Drawn, d => d.text == "multi wheel");
+        Host.Touch(1, TouchPhase.Moved, new Vector2(0, 620)); Host.Frame();
+        Assert.Equal(45.1f, multi.angle, 1);  // on from the 0.1 it was let go at
+        Host.Touch(0, TouchPhase.Moved, new Vector2(900, 170)); Host.Frame();
+        Host.Touch(0, TouchPhase.Ended, new Vector2(900, 170)); Host.Frame();
+        Assert.Equal(45.1f, multi.angle, 1);
+        Host.Touch(1, TouchPhase.Ended, new Vector2(0, 620)); Host.Frame();
+        Assert.Equal(0.1f, multi.angle);
 
         Host.Touch(0, TouchPhase.Began, new Vector2(740, 160)); Host.Frame();
         Assert.True(multi.isacc);
@@ -226,6 +238,7 @@ public class LevelTests
         Assert.False(multi.isacc);
         Host.Touch(0, TouchPhase.Began, new Vector2(840, 160)); Host.Frame();
         Assert.True(multi.isbrak);
+        Assert.False(multi.isacc);
         Host.Frame();
         Host.Touch(0, TouchPhase.Moved, new Vector2(940, 160)); Host.Frame();
         Assert.True(multi.isrev);

@@ -98,7 +98,7 @@ public class PropTests
 
         Host.Hold(KeyCode.UpArrow);
         Host.Frame(); Host.Frame();
-        Assert.Equal(0.25f, car.frontleft.motorTorque);
+        Assert.Equal(250 / 4f * 0.25f, car.frontleft.motorTorque);
         Assert.Equal(250 / 4f * 0.25f / 2, car.rearright.motorTorque);
         car.frontleft.rpm = car.frontright.rpm = 1000;  // 4000 in first gear: up
         Host.Frame();
@@ -107,9 +107,35 @@ public class PropTests
         car.frontleft.rpm = car.frontright.rpm = 400;  // 800 in second: down
         Host.Frame();
         Assert.Equal(0, car.currentgear);
+        Host.Release(KeyCode.UpArrow); Host.Hold(KeyCode.DownArrow);
+        Host.Frame(); Host.Frame();
+        Assert.Equal(250 / 4f * 0.225f / 2, car.rearright.motorTorque, 4);  // braking eases the engine off
+        Host.Release(KeyCode.DownArrow); Host.Hold(KeyCode.UpArrow);
         Tap("Gear");  // reverse
         Assert.Equal(-6.25, car.frontright.motorTorque, 4);
         Assert.Equal(-3.125, car.rearleft.motorTorque, 4);
+        Vector2 gear = GameObject.Find("Gear").guiTexture.GetScreenRect().center;
+        Host.MoveMouse(gear.x, gear.y); Host.Hold(KeyCode.Mouse0);
+        Host.Touch(0, TouchPhase.Began, gear); Host.Frame();
+        Host.Touch(0, TouchPhase.Stationary, gear); Host.Frame();
+        Host.Release(KeyCode.Mouse0); Host.Frame();
+        Assert.False(multitouch.gearG);  // held, the mouse following the finger: one change
+        Tap("Gear");
+        Assert.True(multitouch.gearG);
+        Host.MoveMouse(10, 10); Host.Hold(KeyCode.Mouse0);  // a finger down, off the controls
+        car.frontleft.rpm = -100;
+        Host.Frame();
+        Assert.Equal(0.05f, car.frontright.forwardFriction.stiffness);  // rolling backwards: the front slips
+        Assert.Equal(0.022f, car.frontleft.sidewaysFriction.stiffness);
+        car.frontleft.rpm = 100;
+        Host.Frame();
+        Assert.Equal(1, car.frontright.forwardFriction.stiffness);
+        Assert.Equal(1, car.frontleft.sidewaysFriction.stiffness);
+        Host.Release(KeyCode.Mouse0);
+        steerworking.wheelAngle = -75;  // the on-screen wheel half turned right
+        Host.Frame();
+        Assert.Equal(15, car.frontleft.steerAngle);
+        steerworking.wheelAngle = 0;
         Host.Hold(KeyCode.RightArrow);
         Host.Frame();
         Assert.Equal(30, car.frontleft.steerAngle);
@@ -135,8 +161,10 @@ public class PropTests
         car.rigidbody.velocity = new Vector3(0, 0, 5);
         Host.Frame();
         Assert.Equal(new Vector3(0, 0, 5), car.rigidbody.velocity);  // paused: no pedal stops nothing
+        Host.Click(640, 360);  // a tap resumes
+        Assert.False(pauseScreen.activeSelf);
+        Assert.Equal(1, Time.timeScale);
 
-        Time.timeScale = 1;
         Host.Collide(car.gameObject, GameObject.Find("Destination"), Vector3.zero);
         Host.Frame();
         Assert.Equal("levelcomplete", Host.Loaded.Last());

@@ -14,6 +14,7 @@ public class multi : MonoBehaviour
     public Vector2 size = new Vector2(128, 128);
     private Vector2 pos = new Vector2(0.0F, 0.0F);
     private bool istouch;
+    private int fingerId;
     public static bool isacc, isbrak, isrev;
     public static  float tiltvalue = 0;
 
@@ -41,14 +42,15 @@ public class multi : MonoBehaviour
                 if (guiTexture.GetScreenRect().Contains(touch.position))
                 {
 
-                    Vector2 mouse = Input.GetTouch(0).position;
+                    Vector2 mouse = touch.position;
                     mouse.y = Screen.height - mouse.y;
                     Vector2 fromVector = mouse - pivot;
                     initialMouseAngle = Mathf.Atan2(fromVector.y, fromVector.x) - (angle * Mathf.Deg2Rad);
                     rotating = true;
+                    fingerId = touch.fingerId;
                 }
             }
-            else if (touch.phase == TouchPhase.Moved && rotating)
+            else if (touch.phase == TouchPhase.Moved && rotating && touch.fingerId == fingerId)
             {
                 guiMouse = new Vector2(touch.position.x, Screen.height - touch.position.y);
                 Vector2 toVector = guiMouse - pivot;
@@ -56,18 +58,18 @@ public class multi : MonoBehaviour
                 print("value of angle" + angle);
             }
 
-            else if (touch.phase == TouchPhase.Ended)
+            else if (touch.phase == TouchPhase.Ended && touch.fingerId == fingerId)
             {
                 float angle1;
                 angle1 = 0.1f;
                 angle = angle1;
                 rotating = false;
             }
-            Matrix4x4 matrixBackup = GUI.matrix;
-            GUIUtility.RotateAroundPivot(angle, pivot);
-            GUI.DrawTexture(rect, texture);
-            GUI.matrix = matrixBackup;
         }
+        Matrix4x4 matrixBackup = GUI.matrix;
+        GUIUtility.RotateAroundPivot(angle, pivot);
+        GUI.DrawTexture(rect, texture);
+        GUI.matrix = matrixBackup;
     }
 
     void Update()
@@ -86,7 +88,7 @@ public class multi : MonoBehaviour
                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
                 if (Physics.Raycast(ray, out hit))
                 {
-                    if (GameObject.Find("Drive"))
+                    if (hit.collider.name == "Drive")
                     {
                         if (Input.GetTouch(i).phase == TouchPhase.Began)
                         {

@@ -35,7 +35,7 @@ public class multitouch : MonoBehaviour
             deAccelG = true;
             print("deaccelaration");
         }
-        if (Ggear.GetScreenRect().Contains(position))
+        if (Ggear.GetScreenRect().Contains(position) && BTouchCount++ == 0 && Released)
         {
 			if(gearG ==false){
 				gearG = true;
@@ -97,6 +97,9 @@ public class multitouch : MonoBehaviour
 
         accelG = false;
         deAccelG = false;
+        steertouch = false;
+        Released = BTouchCount == 0;
+        BTouchCount = 0;
         Input.multiTouchEnabled = true;
         for (var i = 0; i < Input.touchCount; i++)
         {

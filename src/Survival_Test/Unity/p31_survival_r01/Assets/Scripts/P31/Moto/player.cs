@@ -45,7 +45,8 @@ public class player : MonoBehaviour
 	void Start()
 	{
 		rigidbody.centerOfMass += new Vector3(0f, -1.5f, 0f);
-		
+		myForwardFriction = frontleft.forwardFriction.stiffness;
+		mySidewayFriction = frontleft.sidewaysFriction.stiffness;
 	}
 	
 	float slipForwardFriction ;
@@ -58,8 +59,6 @@ public class player : MonoBehaviour
 	{
 		slipForwardFriction = 0.05f;
 		slipSidewayFriction = 0.022f;
-		myForwardFriction = frontleft.forwardFriction.stiffness;
-		mySidewayFriction = frontleft.sidewaysFriction.stiffness;
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
 		steeringangle = steerworking.wheelAngle;
@@ -83,8 +82,8 @@ public class player : MonoBehaviour
             else
             {
                 accel = 0.25f;
-                frontleft.motorTorque = accel;
-                frontright.motorTorque = accel;
+                frontleft.motorTorque = (engtorque / gearratio[currentgear]) * accel;
+                frontright.motorTorque = (engtorque / gearratio[currentgear]) * accel;
                 rearleft.motorTorque = ((engtorque / gearratio[currentgear]) * accel) / 2;
                 rearright.motorTorque = ((engtorque / gearratio[currentgear]) * accel) / 2;
             }
@@ -94,13 +93,15 @@ public class player : MonoBehaviour
 		else if( isbrake && accel>=0)
 		{	float deaccel=accel;
 			accel-=(deaccel/10);
+			frontleft.motorTorque = frontright.motorTorque = (engtorque / gearratio[currentgear]) * accel;
+			rearleft.motorTorque = rearright.motorTorque = ((engtorque / gearratio[currentgear]) * accel) / 2;
 		}else if (isbrake == false && isaccelarate == false)
 		{	
 			//stop the bike
 			 rigidbody.velocity = Vector3.zero;
 		}
-        frontleft.steerAngle = 30 *Input.GetAxis("Horizontal");
-        frontright.steerAngle = 30 * Input.GetAxis("Horizontal");
+        frontleft.steerAngle = steerstrength * (Input.GetAxis("Horizontal") - steeringangle / 150);
+        frontright.steerAngle = steerstrength * (Input.GetAxis("Horizontal") - steeringangle / 150);
 
         driver = GameObject.Find("Driverpositionnew");
         drivepos = driver.transform.position;
@@ -159,6 +160,11 @@ public class player : MonoBehaviour
     float currentspeed;
     void OnGUI()
     {
+        if (pausebg.gameObject.activeInHierarchy && Input.GetMouseButtonDown(0) && !pausesymbol.GetScreenRect().Contains(Input.mousePosition))
+        {
+            pausebg.gameObject.SetActive(false);
+            Time.timeScale = 1;
+        }
         GUIStyle customStyle = new GUIStyle();
         customStyle.padding = new RectOffset(0, 0, 0, 0);
         if (GUI.Button(new Rect(Screen.width / 16, Screen.height / 16, Screen.width / 8, Screen.height / 8), camsymbol, customStyle))
@@ -246,15 +252,20 @@ public class player : MonoBehaviour
 		float currSidewayfriction 	= currentSidewayFriction;
 		float currfriction 		= currentForwardFriction;
 		
-		float forwardleft			= frontleft.forwardFriction.stiffness;
-		float forwardright			= frontright.forwardFriction.stiffness;
-		float sidewayleft			= frontleft.sidewaysFriction.stiffness;
-		float sidewayright			= frontright.sidewaysFriction.stiffness;
+		WheelFrictionCurve forwardleft	= frontleft.forwardFriction;
+		WheelFrictionCurve forwardright	= frontright.forwardFriction;
+		WheelFrictionCurve sidewayleft	= frontleft.sidewaysFriction;
+		WheelFrictionCurve sidewayright	= frontright.sidewaysFriction;
 		
-		forwardleft					= currfriction ;
-		forwardright				= currfriction ;
+		forwardleft.stiffness		= currfriction ;
+		forwardright.stiffness		= currfriction ;
 		
-		sidewayright				= currSidewayfriction ;
-		sidewayleft					= currSidewayfriction ;
+		sidewayright.stiffness		= currSidewayfriction ;
+		sidewayleft.stiffness		= currSidewayfriction ;
+		
+		frontleft.forwardFriction	= forwardleft;
+		frontright.forwardFriction	= forwardright;
+		frontleft.sidewaysFriction	= sidewayleft;
+		frontright.sidewaysFriction	= sidewayright;
 	}
 }
