@@ -88,11 +88,11 @@ public class SavedLevelE : MonoBehaviour {
 		else
 		{
 			Position5Button();	
-            LeanTween.move(S1btn, new Vector2(0.035f * sWidth, 0.26f * sWidth), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
-            LeanTween.move(S2btn, new Vector2(0.225f * sWidth, 0.26f * sWidth), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
-            LeanTween.move(S3btn, new Vector2(0.418f * sWidth, 0.26f * sWidth), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
-            LeanTween.move(S4btn, new Vector2(0.61f * sWidth, 0.26f * sWidth), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
-            LeanTween.move(S5btn, new Vector2(0.8f * sWidth, 0.26f * sWidth), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
+            LeanTween.move(S1btn, new Vector2(0.035f * sWidth, 0.26f * sHeight), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
+            LeanTween.move(S2btn, new Vector2(0.225f * sWidth, 0.26f * sHeight), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
+            LeanTween.move(S3btn, new Vector2(0.418f * sWidth, 0.26f * sHeight), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
+            LeanTween.move(S4btn, new Vector2(0.61f * sWidth, 0.26f * sHeight), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
+            LeanTween.move(S5btn, new Vector2(0.8f * sWidth, 0.26f * sHeight), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
             LeanTween.move(AddBtn, new Vector2(0.6f * sWidth, AddBtn.rect.y), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
 			LeanTween.move(saveTitle, new Vector2(0.35f * sWidth, saveTitle.rect.y), 1.2f, new object[] { "ease", LeanTweenType.easeOutQuad });
 		}

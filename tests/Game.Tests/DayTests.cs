@@ -9,6 +9,7 @@ public class DayTests
     // The first scene played to the menu (its ad loader stays), and the statics as the garage leaves them.
     static void Fresh(int levelNumber)
     {
+        GameConfigs.LoadedNextScene = false;
         Host.LoadScene("Splash");
         Host.Run(2.1f);
         selectedBikeData.selectedbike = null;
@@ -238,8 +239,10 @@ public class DayTests
         Assert.Equal(3, PlayerPrefs.GetInt("CurbtnDayEbtn1"));
         Assert.Equal("DAY\n 2", PlayerPrefs.GetString("Ebtn1"));
         Assert.Equal(2, PlayerPrefs.GetInt("isFirstTime"));
+        Level_complete.nextlevel = 1;
         Scenes.Tap("next");
         Host.Run(1.3f);
+        Assert.Equal(2, Level_complete.nextlevel);
         Assert.Equal(new[] { "levelcomplete", "Loading", "TruckSelection" }, Host.Loaded.TakeLast(3));
         Assert.Equal("false", PlayerPrefs.GetString("CarNOpen"));
         Assert.Empty(Host.Errors);

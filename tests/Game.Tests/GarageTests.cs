@@ -127,6 +127,7 @@ public class GarageTests
         Assert.Equal(5, slots.Length);
         Assert.All(slots, s => Assert.Equal("NEW \nSLOT", s.text));
         Assert.Equal(new[] { 45f, 288, 535, 781, 1024 }, slots.Select(s => (float)System.Math.Round(s.rect.x)));
+        Assert.All(slots, s => Assert.Equal(0.26f * 720, s.rect.y, 1));
 
         Scenes.TapButton("NEW \nSLOT");
         Host.Run(1.5f);

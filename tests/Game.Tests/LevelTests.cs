@@ -96,11 +96,12 @@ public class LevelTests
         GameObject taxi = Enter(2);
         smooth follow = Scenes.Obj("followcam", 100, 10, -100).AddComponent<smooth>();
         follow.player = taxi.transform;
+        follow.countDownSeconds = 120;
         Host.Run(5.5f);
         Vector3 p = follow.transform.position;
         Assert.True(Vector3.Distance(p, taxi.transform.position + follow.relCameraPos) < 3);
         Assert.True(Vector3.Dot(follow.transform.forward, (taxi.transform.position - p).normalized) > 0.99f);
-        Assert.Contains("00:05", Host.Texts());
+        Assert.Contains("01:55", Host.Texts());
         Assert.Empty(Host.Errors);
     }
 

@@ -12,6 +12,7 @@ public class MainFlowTests
         Scenes.Register();
         selectedBikeData.selectedbike = null;
         car_selection.LEVELNUMBER = 0;
+        GameConfigs.LoadedNextScene = false;
 
         Program.PlayMainFlow();
 

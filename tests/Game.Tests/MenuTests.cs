@@ -13,6 +13,7 @@ public class MenuTests
     // The first scene, with the promo config at xml (the host's stand-in when null), up to the menu loaded at 2 s.
     static void StartGame(string xml = null)
     {
+        GameConfigs.LoadedNextScene = false;
         Host.LoadScene("Splash");
         if (xml != null) GameConfigs.mee.xmlPaths3 = xml;
         Host.Run(2.1f);
@@ -34,6 +35,7 @@ public class MenuTests
         Scenes.Register();
         JMenu.bgPlaying = false;
         GameConfigs.menuAdClickLink = "";
+        GameConfigs.LoadedNextScene = false;
 
         Host.LoadScene("Splash");
         Host.Run(0.9f);
@@ -110,18 +112,31 @@ public class MenuTests
             return new Uri(path).AbsoluteUri;
         };
 
-        // need="false": no ad, and the menu is loaded (again) 2 s after the XML was read
+        // need="false", served after the menu has loaded: no ad, and the menu is not loaded again
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/";
+        listener.Stop();
+        var server = new System.Net.HttpListener();
+        server.Prefixes.Add(url);
+        server.Start();
         Host.Reset();
         Scenes.Register();
-        StartGame(promo("noad", "need=\"false\""));
-        Host.Run(0.5f);
+        var request = server.GetContextAsync();
+        StartGame(url);
+        Assert.Equal(new[] { "Splash", "JMenu" }, Host.Loaded);
+        using (var reply = request.Result.Response) File.OpenRead(promo("noad", "need=\"false\"").Substring(7)).CopyTo(reply.OutputStream);
+        for (int i = 0; i < 500 && !Host.Log.Contains("Loading here"); i++) { Host.Frame(); System.Threading.Thread.Sleep(10); }
+        server.Stop();
+        Host.Run(2.5f);
         Assert.Null(MenuAd());
-        Assert.Equal("JMenu", Host.Loaded.Last());
+        Assert.Equal(new[] { "Splash", "JMenu" }, Host.Loaded);
         Assert.Empty(Host.Errors);
 
         // a portrait game takes the portrait image
         Host.Reset();
         Scenes.Register();
+        GameConfigs.LoadedNextScene = false;
         Host.LoadScene("Splash");
         GameObject.Find("GameConfigs").GetComponent<ImageLoader>().isPortraitGame = true;
         GameConfigs.mee.xmlPaths3 = promo("portrait", "need=\"true\" portrait=\"" + image + "\" landscape=\"missing.png\"");

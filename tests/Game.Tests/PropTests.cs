@@ -122,7 +122,6 @@ public class PropTests
         Assert.False(multitouch.gearG);  // held, the mouse following the finger: one change
         Tap("Gear");
         Assert.True(multitouch.gearG);
-        Host.MoveMouse(10, 10); Host.Hold(KeyCode.Mouse0);  // a finger down, off the controls
         car.frontleft.rpm = -100;
         Host.Frame();
         Assert.Equal(0.05f, car.frontright.forwardFriction.stiffness);  // rolling backwards: the front slips
@@ -131,7 +130,6 @@ public class PropTests
         Host.Frame();
         Assert.Equal(1, car.frontright.forwardFriction.stiffness);
         Assert.Equal(1, car.frontleft.sidewaysFriction.stiffness);
-        Host.Release(KeyCode.Mouse0);
         steerworking.wheelAngle = -75;  // the on-screen wheel half turned right
         Host.Frame();
         Assert.Equal(15, car.frontleft.steerAngle);

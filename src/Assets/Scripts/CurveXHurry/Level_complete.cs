@@ -315,7 +315,7 @@ PlayerPrefs.SetFloat("AllDaysEarning",PlayerPrefs.GetFloat("AllDaysEarning")+glo
 
 			
 			iTween.PunchScale(_next.gameObject,iTween.Hash("x",0.05f,"y",0.06f,"time",0.5f,"delay",0));
-			Invoke("nextload",0.6f);
+			nextload();
 			newsmoothfollow.showbtns = false;
 			selectedBikeData.cameFromLevelCompeter = true;
 			PlayerPrefs.SetString ("CarNOpen", "false");

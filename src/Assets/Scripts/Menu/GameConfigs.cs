@@ -106,6 +106,8 @@ public class GameConfigs : MonoBehaviour
     }
     void LoadMenu()
     {
+        if (LoadedNextScene) return;
+        LoadedNextScene = true;
         Application.LoadLevel("JMenu");
     }
     void RequestAdmob()//<------PLEASE ADD Your ads id here <---

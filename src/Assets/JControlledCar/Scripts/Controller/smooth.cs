@@ -21,7 +21,7 @@ public class smooth : MonoBehaviour {
 	public static int roundedRestSeconds;
 	private int displaySeconds;
 	private int displayMinutes;
-	private int countDownSeconds;
+	public int countDownSeconds;
 	private String text;
 	public Font myFont;
 

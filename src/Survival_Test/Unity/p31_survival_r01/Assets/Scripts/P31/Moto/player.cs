@@ -100,6 +100,8 @@ public class player : MonoBehaviour
 			//stop the bike
 			 rigidbody.velocity = Vector3.zero;
 		}
+		currentspeed = 6.0f*frontleft.radius*frontleft.rpm*60/1000;
+		ReverseSlip();
         frontleft.steerAngle = steerstrength * (Input.GetAxis("Horizontal") - steeringangle / 150);
         frontright.steerAngle = steerstrength * (Input.GetAxis("Horizontal") - steeringangle / 150);
 
@@ -153,9 +155,6 @@ public class player : MonoBehaviour
             pausebg.gameObject.SetActive(true);
             Time.timeScale = 0;
         }
-        
-		currentspeed = 6.0f*frontleft.radius*frontleft.rpm*60/1000;
-		ReverseSlip();
     }
     float currentspeed;
     void OnGUI()
