@@ -125,7 +125,7 @@ public class MenuTests
         var request = server.GetContextAsync();
         StartGame(url);
         Assert.Equal(new[] { "Splash", "JMenu" }, Host.Loaded);
-        using (var reply = request.Result.Response) File.OpenRead(promo("noad", "need=\"false\"").Substring(7)).CopyTo(reply.OutputStream);
+        using (var reply = request.Result.Response) File.OpenRead(new Uri(promo("noad", "need=\"false\"")).LocalPath).CopyTo(reply.OutputStream);
         for (int i = 0; i < 500 && !Host.Log.Contains("Loading here"); i++) { Host.Frame(); System.Threading.Thread.Sleep(10); }
         server.Stop();
         Host.Run(2.5f);
