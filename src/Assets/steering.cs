@@ -54,8 +54,7 @@ public class steering : MonoBehaviour {
 		print("value of angle"+angle);
     } else if( Input.GetMouseButtonUp(0) ){
         // stop rotating and reset the wheel
-		var cv = 0.1f;
-		angle = cv;
+		angle = 0.1f;
         rotating = false;
     }
     // Save the current matrix

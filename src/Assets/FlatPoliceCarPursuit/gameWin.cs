@@ -230,8 +230,7 @@ public class gameWin : MonoBehaviour {
 	private GUIStyle textStyle = new GUIStyle();
 	public Font scoreFont;
 	void OnGUI() {
-		float result = Screen.width/35;
-		textStyle.fontSize = System.Int32.Parse(result.ToString());
+		textStyle.fontSize = Screen.width/35;
 		textStyle.normal.textColor = Color.black;
 		textStyle.font = scoreFont;
 	}

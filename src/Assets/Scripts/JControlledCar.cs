@@ -182,7 +182,7 @@ public class JControlledCar : JCar
  
         isskip = false;
         skip = GameObject.Find("skip").guiTexture;
-        skip.guiTexture.pixelInset = new Rect(0, 0, (float)Screen.width, (float)Screen.height);
+        skip.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         camborder = GameObject.Find("cameraborder").guiTexture;
         camborder.guiTexture.texture = Resources.Load("frame") as Texture2D;
         camborder.gameObject.SetActive(false);
@@ -200,8 +200,7 @@ public class JControlledCar : JCar
         disableLoadDrag = false;
 
         levelname = Application.loadedLevelName;
-        string num = levelname.Substring(5);
-        currentlevel = int.Parse(num);
+        currentlevel = int.Parse(levelname.Substring(5));
 
         if (currentlevel == 1)
         {

@@ -274,7 +274,7 @@ public class Levelcomplete : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			//send a reference of the button you are clicking
-			MovementControl((Vector2)Input.mousePosition);
+			MovementControl(Input.mousePosition);
 			
 			
 		}
@@ -310,8 +310,7 @@ public class Levelcomplete : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		float fontSize = (Screen.width / 35);
-		textStyle.fontSize = int.Parse (fontSize.ToString ());
+		textStyle.fontSize = Screen.width / 35;
 		textStyle.normal.textColor = Color.black;
 		textStyle.font = scoreFont;
 		GUI.Label (new Rect (Screen.width/2, Screen.height/1.75f, 200, 100), "" + PlayerPrefs.GetInt(gameEnum.Score), textStyle);

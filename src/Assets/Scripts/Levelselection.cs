@@ -84,7 +84,7 @@ void move(Vector2 position){
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			move((Vector2)Input.mousePosition);
+			move(Input.mousePosition);
 			
 			
 			ray=Camera.main.ScreenPointToRay(Input.mousePosition);

@@ -16,17 +16,17 @@ public class destcolor : MonoBehaviour {
 	        shader1 = Shader.Find ("Self-Illumin/Diffuse");
 	        }
 	     renderer.material.shader = shader1;
-	     renderer.material.mainTexture = before as Texture;
+	     renderer.material.mainTexture = before;
 	}
 
 	void Update () {
 	if(JControlledCar.levelcomplete==true||JControlledCar.lvlcomplete==true)
 	{
-	renderer.material.mainTexture = after as Texture;
+	renderer.material.mainTexture = after;
 	}
 	else
 	{
-	renderer.material.mainTexture = before as Texture;
+	renderer.material.mainTexture = before;
 	}
 	}
 }

@@ -60,9 +60,7 @@ public class multi : MonoBehaviour
 
             else if (touch.phase == TouchPhase.Ended && touch.fingerId == fingerId)
             {
-                float angle1;
-                angle1 = 0.1f;
-                angle = angle1;
+                angle = 0.1f;
                 rotating = false;
             }
         }

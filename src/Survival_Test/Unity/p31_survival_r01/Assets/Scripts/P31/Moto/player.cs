@@ -111,8 +111,7 @@ public class player : MonoBehaviour
 
         levelname = Application.loadedLevelName;
         print ("levelname"+ levelname);
-        string strleveval=levelname.Substring(5);
-        currentlevel=int.Parse(strleveval);
+        currentlevel=int.Parse(levelname.Substring(5));
         print("level :: " + currentlevel);
         if (!levelfail && levelcomplete)
         {
