@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Levelselection : MonoBehaviour {
 
-	public static string selectedbike;
+	public static string selectedLevel;
 	private GameObject f1btns;
 	private GameObject f2btns;
 	private Shader shader1;
@@ -72,7 +72,7 @@ public class Levelselection : MonoBehaviour {
 		eightUnlock=GameObject.Find("8Unlock");
 		nineUnlock=GameObject.Find("9Unlock");
 		fbShareButton=GameObject.Find("fbshare");
-		checkBikesLockStatus();
+		checkLevelsLockStatus();
 		
 	}
 
@@ -92,15 +92,15 @@ void move(Vector2 position){
 			if(Physics.Raycast(ray,out hit,100.0f))
 			{
 				if(hit.transform.name=="Level1"){
-					selectedbike = "LEVEL1";
-					print (selectedbike+"got selected");
+					selectedLevel = "LEVEL1";
+					print (selectedLevel+"got selected");
 					goToOtherLevel ();
 				}
 				
 				if(hit.transform.name=="Level2"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 2) {
 						level2.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL2";
+						selectedLevel = "LEVEL2";
 						goToOtherLevel ();
 					}
 				}
@@ -109,7 +109,7 @@ void move(Vector2 position){
 					
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 3) {
 						level3.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL3";
+						selectedLevel = "LEVEL3";
 						goToOtherLevel ();
 					}
 				}
@@ -118,7 +118,7 @@ void move(Vector2 position){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 4) {
 						
 						level4.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL4";
+						selectedLevel = "LEVEL4";
 						goToOtherLevel ();
 					}
 
@@ -128,42 +128,42 @@ void move(Vector2 position){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 5) {
 						
 						level5.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL5";
+						selectedLevel = "LEVEL5";
 						goToOtherLevel ();
 					}
 				}
 				if(hit.transform.name=="Level6"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 6) {
 						level6.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL6";
+						selectedLevel = "LEVEL6";
 						goToOtherLevel ();
 					}
 				}
 				if(hit.transform.name=="Level7"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 7) {
 						level7.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL7";
+						selectedLevel = "LEVEL7";
 						goToOtherLevel ();
 					}
 				}
 				if(hit.transform.name=="Level8"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 8) {
 						level8.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL8";
+						selectedLevel = "LEVEL8";
 						goToOtherLevel ();
 					}
 				}
 				if(hit.transform.name=="Level9"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 9) {
 						level9.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL9";
+						selectedLevel = "LEVEL9";
 						goToOtherLevel ();
 					}
 				}
 				if(hit.transform.name=="Level10"){
 					if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 10) {
 						level10.transform.renderer.material.mainTexture=after;
-						selectedbike = "LEVEL10";
+						selectedLevel = "LEVEL10";
 						goToOtherLevel ();
 					}
 				}
@@ -179,11 +179,11 @@ void move(Vector2 position){
 		if(cameFromLevelCompeter){
 			cameFromLevelCompeter=false;
 		}else{
-			Loading.levelName = selectedbike;
+			Loading.levelName = selectedLevel;
 			Application.LoadLevel ("Loading");
 		}
 	}
-	public void checkBikesLockStatus(){
+	public void checkLevelsLockStatus(){
 		lockTex2 = GameObject.Find ("fbshare");
 		GameObject lockTex3 = GameObject.Find ("lock3");
 		GameObject lockTex4 = GameObject.Find ("lock4");

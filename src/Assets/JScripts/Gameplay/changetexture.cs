@@ -9,8 +9,8 @@ public class changetexture : MonoBehaviour {
 	private bool isdown;
 	public static bool park;
 	private bool isclicked;
-	private float tempnmxx;
-	private float tempnmyy;
+	private float swipeDeltaX;
+	private float swipeDeltaY;
 	private Vector2 pos1 = new Vector2(0,0);
 	private Vector2 pos2 = new Vector2(0,0);
 	public static bool isMiddle = true;
@@ -51,9 +51,9 @@ public class changetexture : MonoBehaviour {
 	          if(Input.GetTouch(i).phase == TouchPhase.Moved)
 	          {
 	          pos2 = touch.position;
-	          tempnmxx = pos1.x - pos2.x;
-	          tempnmyy = pos1.y - pos2.y;
-	           if (tempnmyy > 6) //isdown code
+	          swipeDeltaX = pos1.x - pos2.x;
+	          swipeDeltaY = pos1.y - pos2.y;
+	           if (swipeDeltaY > 6) //isdown code
 	           {
 	            gear.guiTexture.pixelInset=new Rect(gear.guiTexture.pixelInset.x , 
 	                                           gearset.guiTexture.pixelInset.height/4,
@@ -63,7 +63,7 @@ public class changetexture : MonoBehaviour {
 	            swipegear = true ;
 	            isMiddle = false;
 	            }
-	            if(tempnmyy < -6) //isup code
+	            if(swipeDeltaY < -6) //isup code
 	            {
 	             gear.guiTexture.pixelInset=new Rect(gear.guiTexture.pixelInset.x , 
 	                                            gearset.guiTexture.pixelInset.height/1.7f,

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class direction : MonoBehaviour {
-	private GameObject Player1 = null;
+	private GameObject target = null;
 	private Texture2D before;
 	private Texture2D after;
 	private Shader shader1;
@@ -90,7 +90,7 @@ public class direction : MonoBehaviour {
 		   enabledest1==true&&enabledest2==true&&enabledest3==false||
 		   enabledest1==true&&enabledest2==true&&enabledest3==true)
 		   {
-	          Player1 = destination1;
+	          target = destination1;
 	          print ("destination1_");
 	           
 	         
@@ -101,7 +101,7 @@ public class direction : MonoBehaviour {
 	      enabledest1==false&&enabledest2==true&&enabledest3==true||
 	      enabledest1==true&&enabledest2==true&&enabledest3==true) 
 	      {
-	       Player1=destination2;
+	       target=destination2;
 	      print ("destinaiton2");
 	     }
 
@@ -110,13 +110,13 @@ public class direction : MonoBehaviour {
 	   enabledest1==true&&enabledest2==false&&enabledest3==true||
 	   enabledest1==true&&enabledest2==true&&enabledest3==true) 
 	   {
-	        Player1=destination3;
+	        target=destination3;
 	       print ("destinaiton2");
 	    }
 	    
 	else if(enabledest1==false&&enabledest2==false&&enabledest3==false)
 	{
-		Player1=finaldestination;
+		target=finaldestination;
 		print("final destinations is calling");
 
 	}  
@@ -124,7 +124,7 @@ public class direction : MonoBehaviour {
 	}
 	void SmoothLookAt () {
 	    // Look at and dampen the rotation
-	   Vector3 rotation = Player1.transform.position - transform.position; 
+	   Vector3 rotation = target.transform.position - transform.position; 
 	   Quaternion look = Quaternion.LookRotation(rotation,Vector3.up);
 	    transform.rotation = Quaternion.Lerp(transform.rotation, look, Time.deltaTime * 5.0f);
 	}

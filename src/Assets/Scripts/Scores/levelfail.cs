@@ -203,11 +203,11 @@ public class levelfail : MonoBehaviour
 			MovementControl(Input.mousePosition);
 		}
 		
-		float spawnfred = 5;
-		spawnfred -= Time.time;
-		if(spawnfred <= 0)
+		float minutesScore = 5;
+		minutesScore -= Time.time;
+		if(minutesScore <= 0)
 		{
-			spawnfred = 5;
+			minutesScore = 5;
 		}
 		
 		

@@ -119,8 +119,8 @@ public class steerworking : MonoBehaviour {
 				
 				// If the wheel isn't close to 0 degrees already
 				
-				float waa = wheelFreeSpeed * Time.deltaTime;
-				if(Mathf.Abs(waa) > Mathf.Abs(wheelAngle)){
+				float deltaAngle = wheelFreeSpeed * Time.deltaTime;
+				if(Mathf.Abs(deltaAngle) > Mathf.Abs(wheelAngle)){
 					
 					// If the amount being changed this update is higher than the wheel's current turn amount
 					
@@ -128,11 +128,11 @@ public class steerworking : MonoBehaviour {
 				} else if(wheelAngle > 0) {
 					// Instead just change by the correct amount
 					
-					wheelAngle -= waa;
+					wheelAngle -= deltaAngle;
 					
 				} else {
 					
-					wheelAngle += waa;
+					wheelAngle += deltaAngle;
 					
 				}
 			}
